@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -98,5 +100,16 @@ public class Testes {
         Input.SetFrame(true);
         camera.Update();
         Assert.Equal("Tela01", Application.loadedLevelName);
+    }
+
+    [Fact]
+    public void ExemploCarregaTela01EAnda() {
+        StringWriter saida = new StringWriter();
+        Console.SetIn(new StringReader("clique\nW\n"));
+        Console.SetOut(saida);
+        Exemplo.Main();
+        Assert.StartsWith("Menu | Main Camera", saida.ToString());
+        Assert.Contains("Tela01 | Player | posicao (0.00, 0.00, 500.00)", saida.ToString());
+        Assert.Contains("Tela01 | Caminhante | posicao (5.00, 0.00, 5.00)", saida.ToString());
     }
 }
