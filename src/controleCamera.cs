@@ -18,26 +18,26 @@ public class controleCamera : MonoBehaviour {
         angulos = transform.eulerAngles;
         angulos.x = transform.eulerAngles.x - Input.GetAxis("Mouse Y") * velocidadeRotacao * Time.deltaTime;
         transform.eulerAngles = angulos;
-        if (transform.eulerAngles.y >= 20 && transform.eulerAngles.y <= 340){
+        if (transform.eulerAngles.y >= 20 && transform.eulerAngles.y <= 180){
             int y = 20;
             angulos = transform.eulerAngles;
             angulos.y = y;
             transform.eulerAngles = angulos;
             }
-        else if (transform.eulerAngles.y >= 340 && transform.eulerAngles.y <= 20){
+        else if (transform.eulerAngles.y >= 180 && transform.eulerAngles.y <= 340){
             int y2 = 340;
             angulos = transform.eulerAngles;
             angulos.y = y2;
             transform.eulerAngles = angulos;
             }
-        if (transform.eulerAngles.x >= 20 && transform.eulerAngles.x <= 340){
+        if (transform.eulerAngles.x >= 20 && transform.eulerAngles.x <= 180){
             int x = 20;
             angulos = transform.eulerAngles;
             angulos.x = x;
             transform.eulerAngles = angulos;
             return;
             }
-         if (transform.eulerAngles.x <= 340 && transform.eulerAngles.x >= 20){
+         if (transform.eulerAngles.x <= 340 && transform.eulerAngles.x >= 180){
             int x2 = 340;
             angulos = transform.eulerAngles;
             angulos.x = x2;

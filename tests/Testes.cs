@@ -93,10 +93,16 @@ public class Testes {
     }
 
     [Fact]
-    public void CameraDoMenuEntraEmTela01NoClique() {
+    public void CameraDoMenuParaNosLimitesEEntraEmTela01NoClique() {
         controleCamera camera = new GameObject("Main Camera").AddComponent<controleCamera>();
         camera.Update();
         Assert.Null(Application.loadedLevelName);
+        Input.SetFrame(false, 2, 2);
+        camera.Update();
+        Assert.Equal(new Vector3(340, 20, 0), camera.transform.eulerAngles);
+        Input.SetFrame(false, -4, -4);
+        camera.Update();
+        Assert.Equal(new Vector3(20, 340, 0), camera.transform.eulerAngles);
         Input.SetFrame(true);
         camera.Update();
         Assert.Equal("Tela01", Application.loadedLevelName);
