@@ -1,5 +1,5 @@
-// Does the engine's part: builds the scenes, reads one frame of input a line from standard input,
-// calls the scripts by method name and prints each object after every frame.
+// Does the engine's part: builds the scenes, reads a frame of input a line, calls the scripts
+// and prints each object.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -43,7 +43,9 @@ public class Exemplo {
     static void montaCena(string cena) {
         GameObject.scene.Clear();
         if (cena == "Menu") {
-            cria("Main Camera", 0, 0, 0).AddComponent<controleCamera>();
+            controleCamera camera = cria("Main Camera", 0, 0, 0).AddComponent<controleCamera>();
+            camera.novoJogo = cria("Novo Jogo", 0, 0, 0);
+            camera.novoJogo.AddComponent<GUITexture>().pixelInset = new Rect { x = 100, y = 100, width = 200, height = 40 };
             return;
         }
         GameObject player = cria("Player", 0, 0, 0);

@@ -45,7 +45,7 @@ public class controleCamera : MonoBehaviour {
             }
     }
     public virtual void entraNovoJogo() {
-        if(Input.GetMouseButtonUp(0)){
+        if(Input.GetMouseButtonUp(0) && novoJogo.guiTexture.HitTest(Input.mousePosition)){
             Application.LoadLevel("Tela01");
         }
     }

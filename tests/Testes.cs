@@ -10,6 +10,7 @@ public class Testes {
         GameObject.scene.Clear();
         Application.loadedLevelName = null;
         Input.SetFrame();
+        Input.mousePosition = Vector3.zero;
         Time.deltaTime = 1;
     }
 
@@ -103,7 +104,12 @@ public class Testes {
         Input.SetFrame(false, -4, -4);
         camera.Update();
         Assert.Equal(new Vector3(20, 340, 0), camera.transform.eulerAngles);
+        camera.novoJogo = new GameObject("Novo Jogo");
+        camera.novoJogo.AddComponent<GUITexture>().pixelInset = new Rect { x = -15, y = -15, width = 10, height = 10 };
         Input.SetFrame(true);
+        camera.Update();
+        Assert.Null(Application.loadedLevelName);
+        Input.SetFrame(true, 0.5f, 0.5f);
         camera.Update();
         Assert.Equal("Tela01", Application.loadedLevelName);
     }
@@ -111,7 +117,7 @@ public class Testes {
     [Fact]
     public void ExemploCarregaTela01EAnda() {
         StringWriter saida = new StringWriter();
-        Console.SetIn(new StringReader("clique\nW\n"));
+        Console.SetIn(new StringReader("mx=20 my=12 clique\nW\n"));
         Console.SetOut(saida);
         Exemplo.Main();
         Assert.StartsWith("Menu | Main Camera", saida.ToString());

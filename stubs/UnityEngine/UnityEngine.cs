@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine (Unity 4 API), which cannot be had here: only what the scripts,
-// the host (exemplo/) and the tests call. The host builds the scenes, sets each frame's input
-// and calls the scripts' Start, Update and OnTriggerStay by name.
+// the host (exemplo/) and the tests call.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -51,6 +50,10 @@ public struct Quaternion {
     }
 }
 
+public struct Rect {
+    public float x, y, width, height;
+}
+
 public class Transform {
     public Vector3 position;
     public Quaternion rotation;
@@ -91,6 +94,8 @@ public class GameObject {
         return component;
     }
 
+    public GUITexture guiTexture => GetComponent<GUITexture>();
+
     public T GetComponent<T>() => GetComponents<T>().FirstOrDefault();
 
     public T[] GetComponents<T>() => components.OfType<T>().ToArray();
@@ -113,6 +118,14 @@ public class MonoBehaviour : Behaviour {
 public class Light : Behaviour {
 }
 
+// Drawn over pixelInset, in screen pixels.
+public class GUITexture : Behaviour {
+    public Rect pixelInset;
+
+    public bool HitTest(Vector3 screenPosition) => screenPosition.x >= pixelInset.x && screenPosition.x < pixelInset.x + pixelInset.width
+        && screenPosition.y >= pixelInset.y && screenPosition.y < pixelInset.y + pixelInset.height;
+}
+
 public class Collider : Component {
 }
 
@@ -131,6 +144,7 @@ public static class Input {
     static KeyCode[] keys = {}, lastKeys = keys;
     static bool mouseUp;
     static float mouseX, mouseY;
+    public static Vector3 mousePosition;
 
     // The host sets each frame's input: a left-button release, the mouse axes and the keys held.
     public static void SetFrame(bool mouseButtonUp = false, float mouseXAxis = 0, float mouseYAxis = 0, params KeyCode[] held) {
@@ -139,6 +153,8 @@ public static class Input {
         mouseUp = mouseButtonUp;
         mouseX = mouseXAxis;
         mouseY = mouseYAxis;
+        // The axes are the pointer's move in pixels times 0.1.
+        mousePosition = mousePosition + new Vector3(mouseXAxis, mouseYAxis, 0) * 10;
     }
 
     public static bool GetKey(KeyCode key) => keys.Contains(key);
