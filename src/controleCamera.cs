@@ -19,28 +19,24 @@ public class controleCamera : MonoBehaviour {
         angulos.x = transform.eulerAngles.x - Input.GetAxis("Mouse Y") * velocidadeRotacao * Time.deltaTime;
         transform.eulerAngles = angulos;
         if (transform.eulerAngles.y >= 20 && transform.eulerAngles.y <= 180){
-            int y = 20;
             angulos = transform.eulerAngles;
-            angulos.y = y;
+            angulos.y = 20;
             transform.eulerAngles = angulos;
             }
         else if (transform.eulerAngles.y >= 180 && transform.eulerAngles.y <= 340){
-            int y2 = 340;
             angulos = transform.eulerAngles;
-            angulos.y = y2;
+            angulos.y = 340;
             transform.eulerAngles = angulos;
             }
         if (transform.eulerAngles.x >= 20 && transform.eulerAngles.x <= 180){
-            int x = 20;
             angulos = transform.eulerAngles;
-            angulos.x = x;
+            angulos.x = 20;
             transform.eulerAngles = angulos;
             return;
             }
          if (transform.eulerAngles.x <= 340 && transform.eulerAngles.x >= 180){
-            int x2 = 340;
             angulos = transform.eulerAngles;
-            angulos.x = x2;
+            angulos.x = 340;
             transform.eulerAngles = angulos;
             }
     }
