@@ -26,7 +26,7 @@ public class ControlePersonagem : MonoBehaviour {
 	}
 	
 	public virtual void  controleWASD() {
-		forca = new Vector3 (0, 0, 0);
+		forca = Vector3.zero;
 		
 		velocidadeAtual = rigidbody.velocity.magnitude;
 		
@@ -65,8 +65,7 @@ public class ControlePersonagem : MonoBehaviour {
 	}
     
     public virtual void  OnTriggerStay (Collider colisor) {
-		string nomeColisao = null;
-        nomeColisao = colisor.gameObject.name;
+		string nomeColisao = colisor.gameObject.name;
         if(nomeColisao == "Cube"){
             Vector3 posicao = colisor.transform.position;
             posicao.y = GameObject.Find("Player").transform.position.y + 2;
